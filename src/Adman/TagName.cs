@@ -1,0 +1,17 @@
+namespace Adman
+{
+	/// <summary>
+	/// Numbered by declaration order, so new tag names belong at the end.
+	/// </summary>
+	public enum TagName
+	{
+		CompanionAds,
+		Duration,
+		Impression,
+		Creative,
+		TrackingEvents,
+		StaticResource,
+		MediaFiles,
+		Extensions
+	}
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class BaseCloudData {
+    public string name;
+    public int value;
+}

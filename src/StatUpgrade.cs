@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Pairs a StatAbility with the Bar that displays it.
+/// </summary>
+[System.Serializable]
+public class StatUpgrade
+{
+    public StatAbility ability;
+    public Bar bar;
+}
