@@ -7,5 +7,5 @@ using UnityEngine;
 public class StatUpgrade
 {
     public StatAbility ability;
-    public Bar bar;
+    public StatBar bar;
 }

@@ -26,7 +26,7 @@ public class CounterUpdater : MonoBehaviour {
 	
 	void Update () {
 		
-		if (counterType == CounterType.Score) {
+		if (counterType == CounterType.Scores) {
 			// Both branches read gm, so the score counter needs a GameManager in the scene.
 			text.text = isGame ? gm.scores.ToString () : gm.scores.ToString();
 		} else if (counterType == CounterType.Crystals) {
