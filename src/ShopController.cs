@@ -67,6 +67,10 @@ public class ShopController : MonoBehaviour {
         }
     }
 
+    private void Awake() {
+        Initialize();
+    }
+
     private void OnEnable() {
         SelectTab(0);
     }
