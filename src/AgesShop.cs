@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 public class AgesShop : ShopPanel {
 
     [Serializable]
     public class AgeItem {
-        public UnityEngine.GameObject age;
+        public GameObject age;
     }
 
     public List<AgeItem> ageItems;

@@ -104,7 +104,6 @@ namespace UnityEngine {
         public override string name { get => go.name; set => go.name = value; }
 
         public T GetComponent<T>() => go.GetComponent<T>();
-        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
     }

@@ -8,8 +8,6 @@ namespace UnityEngine {
         public float x, y;
 
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-
-        public override string ToString() => $"({x:F2}, {y:F2})";
     }
 
     public struct Vector3 {
@@ -120,8 +118,6 @@ namespace UnityEngine {
             return new Color(from.r + (to.r - from.r) * t, from.g + (to.g - from.g) * t,
                 from.b + (to.b - from.b) * t, from.a + (to.a - from.a) * t);
         }
-
-        public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
     }
 
     public struct Bounds {
