@@ -266,9 +266,10 @@ public class GameManagerTests : SceneTest {
 
         Engine.LoadScene(0);
         MenuManager menu = Add<MenuManager>("Menu");
-        counters = new[] { Counter(CounterType.Crystals), Counter(CounterType.Xp) };
+        counters = new[] { Counter(CounterType.Scores), Counter(CounterType.Crystals), Counter(CounterType.Xp) };
+        menu.scores = 4;
         menu.xp = 12;
         Run(0.25f);
-        Assert.Equal(new[] { "3", "12" }, System.Array.ConvertAll(counters, counter => counter.text));
+        Assert.Equal(new[] { "4", "3", "12" }, System.Array.ConvertAll(counters, counter => counter.text));
     }
 }

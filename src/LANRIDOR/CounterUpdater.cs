@@ -27,8 +27,7 @@ public class CounterUpdater : MonoBehaviour {
 	void Update () {
 		
 		if (counterType == CounterType.Scores) {
-			// Both branches read gm, so the score counter needs a GameManager in the scene.
-			text.text = isGame ? gm.scores.ToString () : gm.scores.ToString();
+			text.text = isGame ? gm.scores.ToString () : mm.scores.ToString();
 		} else if (counterType == CounterType.Crystals) {
 			text.text = isGame ? gm.crystals.ToString () : mm.crystals.ToString();
 		} else if (counterType == CounterType.Xp) {
