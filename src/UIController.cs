@@ -78,6 +78,7 @@ public class UIController : MonoBehaviour
 	{
 		// The shared bar runs one animation at a time, so a new request cancels the running one.
 		if(progressBarCoroutine != null) StopCoroutine(progressBarCoroutine);
+        progressBarIcon.sprite = sprite;
         if (targetValue > 1) targetValue = 1;
         progressBarCoroutine = StartCoroutine (ProgressCoroutine (targetValue, duration, ignoreTimeScale));
 	}
@@ -169,7 +170,7 @@ public class UIController : MonoBehaviour
 		}
 		while (t + duration + 1 > (ignoreTimeScale ? Time.realtimeSinceStartup : Time.time))
 			yield return 0;
-		targetBar.gameObject.SetActive(false);
+		Destroy(targetBar.gameObject);
 
     }
 

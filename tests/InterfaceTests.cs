@@ -68,7 +68,7 @@ public class UIControllerTests : SceneTest {
         Assert.Equal(100, ui.templateProgressBar.bar.rectTransform.sizeDelta.x);
         Assert.False(ui.templateProgressBar.gameObject.activeSelf);
         Run(5);
-        Assert.False(copy.gameObject.activeSelf);
+        Assert.True(copy.gameObject == null);
     }
 
     [Fact]
