@@ -35,10 +35,10 @@ public class UIController : MonoBehaviour
 
 	public void SetMoney (int money)
 	{
-		string temp = money.ToString ();
+		string moneyText = money.ToString ();
 		foreach (Text counter in moneyCounters)
         {
-			counter.text = temp;
+			counter.text = moneyText;
         }
 	}
 
@@ -60,18 +60,18 @@ public class UIController : MonoBehaviour
     /// </summary>
     public void NewProgressBar (Sprite sprite, float startValue, float targetValue, float duration, bool ignoreTimeScale)
     {
-        StatBar temp = GameObject.Instantiate(templateProgressBar.gameObject).GetComponent<StatBar>();
+        StatBar newBar = GameObject.Instantiate(templateProgressBar.gameObject).GetComponent<StatBar>();
         // Setting the parent keeps the world scale, so the local scale is copied back from the
         // template.
-        temp.transform.parent = progressBarsContainer.transform;
-        temp.transform.localScale = templateProgressBar.transform.localScale;
-        temp.FillRaw(startValue);
-        if (temp.icon != null)
-            temp.icon.sprite = sprite;
+        newBar.transform.parent = progressBarsContainer.transform;
+        newBar.transform.localScale = templateProgressBar.transform.localScale;
+        newBar.FillRaw(startValue);
+        if (newBar.icon != null)
+            newBar.icon.sprite = sprite;
         // Only the upper bound is clamped here.
         if (targetValue > 1) targetValue = 1;
-        temp.gameObject.SetActive(true);
-	    StartCoroutine( ProgressBarCoroutine (temp, startValue, targetValue, duration, ignoreTimeScale));
+        newBar.gameObject.SetActive(true);
+	    StartCoroutine( ProgressBarCoroutine (newBar, startValue, targetValue, duration, ignoreTimeScale));
     }
 
 	public void ShowProgress (Sprite sprite, float targetValue, float duration, bool ignoreTimeScale)

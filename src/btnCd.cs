@@ -42,10 +42,10 @@ public class btnCd : MonoBehaviour {
 
 	}
 
-	public void SetTimer(float xTime)
+	public void SetTimer(float baseTime)
 	{
-		// Base time is scaled. For example, xTime 10 with multiplier 0.5 gives a 5 s cooldown.
-		duration = xTime * CD_multiplier;
+		// Base time is scaled. For example, baseTime 10 with multiplier 0.5 gives a 5 s cooldown.
+		duration = baseTime * CD_multiplier;
 		startTimer = Time.time;
 		timer = Time.time + duration;
 	}
