@@ -22,8 +22,7 @@ public class CameraRig : MonoBehaviour {
             transform.rotation = rigReplacer.rotation;
             return;
         }
-        float rotationX;
-        rotationX = Mathf.Lerp(rigReplacer.eulerAngles.x, originRotation.x, 0.5f);
+        float rotationX = Mathf.Lerp(rigReplacer.eulerAngles.x, originRotation.x, 0.5f);
         // Angles wrap at 360, so a small pitch is lifted by 360 before lerping toward an origin
         // above 180; e.g. 10 and 350 blend to 355, not 180.
         if (rigReplacer.eulerAngles.x < 180 && originRotation.x > 180) {

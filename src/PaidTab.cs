@@ -72,7 +72,7 @@ public class PaidTab : MonoBehaviour
         if (defaultBought)
             bought = true;
         else
-            bought = PlayerPrefs.GetInt("paidTabBough_" + connectedAbilityTypeName + "_skin" + selectedSkin) != 0 ? true : false;
+            bought = PlayerPrefs.GetInt("paidTabBough_" + connectedAbilityTypeName + "_skin" + selectedSkin) != 0;
     }
     void SavePlayerPrefs()
     {
