@@ -24,7 +24,7 @@ public class CameraRig : MonoBehaviour {
         }
         float rotationX = Mathf.Lerp(rigReplacer.eulerAngles.x, originRotation.x, 0.5f);
         // Angles wrap at 360, so a small pitch is lifted by 360 before lerping toward an origin
-        // above 180; e.g. 10 and 350 blend to 355, not 180.
+        // above 180; e.g. 10 and 350 blend to 360 (that is 0), not 180.
         if (rigReplacer.eulerAngles.x < 180 && originRotation.x > 180) {
             rotationX = Mathf.Lerp(rigReplacer.eulerAngles.x + 360, originRotation.x, 0.5f);
         }

@@ -17,7 +17,7 @@ public class Sleepinness: StatAbility {
     }
 
     /// <summary>
-    /// Damage only when Value is exactly 0, so it relies on Value being clamped at zero.
+    /// Forces sleep on every tick that leaves Value at 5 or below.
     /// </summary>
     public override void Act() {
         base.Act();

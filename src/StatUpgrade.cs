@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Pairs a StatAbility with the Bar that displays it.
+/// Pairs a StatAbility with the StatBar that displays it.
 /// </summary>
 [System.Serializable]
 public class StatUpgrade
